@@ -9,7 +9,7 @@ public class UPxTests
 	[Fact(Timeout = 5000)]
 	public async Task WritesReadsTimesOutAndCloses()
 	{
-		await Task.Yield();
+		await Task.Yield(); // so Timeout fails a hung test
 		TcpListener Instrument = new TcpListener(IPAddress.Loopback, 0);
 		Instrument.Start();
 		UPx.Application Upx = new UPx.Application();
